@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Fantasminha : MonoBehaviour {
+
+public Transform fantasminha;
+public Transform I;
+public Transform D;
+
+}
