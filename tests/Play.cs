@@ -1,0 +1,24 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Drives a scene of the example the way a player does: input lines, as in the start.</summary>
+public abstract class Play {
+    protected Host host;
+
+    protected void Start(string scene, params string[] lines) {
+        host = new Host(scene);
+        Run(lines);
+    }
+
+    protected void Run(params string[] lines) {
+        foreach (var line in lines) host.Run(line);
+    }
+
+    protected static Transform T(string name) => GameObject.Find(name)?.transform;
+    protected static float X(string name) => T(name).position.x;
+    protected static float Y(string name) => T(name).position.y;
+    protected static int Count(string name) => GameObject.all.Count(g => g.name == name);
+}
