@@ -28,6 +28,7 @@ public struct Vector3 {
     public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
     public override bool Equals(object other) => other is Vector3 v && this == v;
     public override int GetHashCode() => (x, y, z).GetHashCode();
+    public override string ToString() => FormattableString.Invariant($"({x:0.00}, {y:0.00}, {z:0.00})");
 
     /// <summary>Never overshoots, and lands exactly on the target.</summary>
     public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta) {
