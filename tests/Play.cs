@@ -17,6 +17,13 @@ public abstract class Play {
         foreach (var line in lines) host.Run(line);
     }
 
+    /// <summary>Holds the way to x, running, until Kenny gets there.</summary>
+    protected void RunTo(float x) {
+        int way = x > X("Kenny") ? 1 : -1;
+        while ((x - X("Kenny")) * way > 0) host.Run($"Horizontal={way} Correr");
+        host.Run("1");
+    }
+
     protected static Transform T(string name) => GameObject.Find(name)?.transform;
     protected static float X(string name) => T(name).position.x;
     protected static float Y(string name) => T(name).position.y;
