@@ -2,8 +2,6 @@ using UnityEngine;
 using Xunit;
 
 public class GameTests : Play {
-    static GameObject Shot() => GameObject.Find("SpawInimigo").GetComponent<SpawInimigo>().inimigoPrefab.GetComponent<Inimigo>().tiroPrefab;
-
     [Fact]
     public void KennyWalksRunsJumpsTurnsAndThrowsTheWayHeFaces() {
         Start("Game", "Horizontal=-1 50");

@@ -24,6 +24,9 @@ public abstract class Play {
         host.Run("1");
     }
 
+    /// <summary>The enemies' shot, taken before the first frame hides the spawner.</summary>
+    protected static GameObject Shot() => GameObject.Find("SpawInimigo").GetComponent<SpawInimigo>().inimigoPrefab.GetComponent<Inimigo>().tiroPrefab;
+
     protected static Transform T(string name) => GameObject.Find(name)?.transform;
     protected static float X(string name) => T(name).position.x;
     protected static float Y(string name) => T(name).position.y;
