@@ -34,6 +34,15 @@ public class EnemyTests : Play {
     }
 
     [Fact]
+    public void RunningIntoAnEnemyCostsOneHealth() {
+        Start("Game");
+        RunTo(22.5f);
+        while (Count("Inimigo(Clone)") == 0) Run("1");
+        RunTo(X("Inimigo(Clone)"));
+        Assert.Equal(6 / 7f, T("BarraVida").localScale.x, 3);
+    }
+
+    [Fact]
     public void BossFiresInAboutHalfOfItsChecksOneASecond() {
         Random.InitState(1);
         Start("Game");
