@@ -44,21 +44,19 @@ public static class Physics2D {
 
     /// <summary>A collider on one of the mask's layers within radius of point, else null.</summary>
     public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask) =>
-        Live<Collider2D>().FirstOrDefault(c => (layerMask & 1 << c.gameObject.layer) != 0 && Distance(c.Box(), point) <= radius);
+        Engine.Live<Collider2D>().FirstOrDefault(c => (layerMask & 1 << c.gameObject.layer) != 0 && Distance(c.Box(), point) <= radius);
 
     static float Distance((float left, float bottom, float right, float top) b, Vector2 p) {
         float dx = Math.Max(Math.Max(b.left - p.x, p.x - b.right), 0), dy = Math.Max(Math.Max(b.bottom - p.y, p.y - b.top), 0);
         return (float)Math.Sqrt(dx * dx + dy * dy);
     }
 
-    internal static List<T> Live<T>() => GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
-
     /// <summary>Moves the bodies, lands the falling ones and sends the contacts.</summary>
     internal static void Step() {
         float dt = Time.deltaTime;
-        var colliders = Live<Collider2D>();
+        var colliders = Engine.Live<Collider2D>();
         var before = colliders.ToDictionary(c => c, c => c.Box());
-        var bodies = Live<Rigidbody2D>();
+        var bodies = Engine.Live<Rigidbody2D>();
         foreach (var b in bodies) {
             b.velocity += b.force * (dt / b.mass);
             b.force = new Vector2(0, 0);
@@ -110,7 +108,7 @@ public class Camera : Behaviour {
         var camera = FindObjectOfType(typeof(Camera)) as Camera;
         if (camera == null) return;
         var centre = camera.transform.position;
-        foreach (var r in Physics2D.Live<SpriteRenderer>()) {
+        foreach (var r in Engine.Live<SpriteRenderer>()) {
             var p = r.transform.position;
             bool seen = Math.Abs(p.x - centre.x) <= 5 * 16 / 9f && Math.Abs(p.y - centre.y) <= 5;
             if (seen == r.isVisible) continue;
