@@ -202,12 +202,12 @@ public class Player : MonoBehaviour {
 	{
 		olhandoEsquerda = !olhandoEsquerda;
 		
-		Vector3 escula = transform.localScale;
+		Vector3 escala = transform.localScale;
 		
-		escula.x *= -1;
+		escala.x *= -1;
 		velocidadeDardo *= -1;
 		
-		transform.localScale = escula;		
+		transform.localScale = escala;		
 	}
 	
 	void verificaLado()
