@@ -180,7 +180,7 @@ public class Player : MonoBehaviour {
 	
 	private void tiroPerso()
 	{
-		GameObject tiro = Instantiate(dardoPrefab, mao.position, transform.rotation) as GameObject;
+		GameObject tiro = Instantiate(dardoPrefab, mao.position, transform.rotation);
 
 		if(olhandoEsquerda)
 		{

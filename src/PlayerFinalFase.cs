@@ -123,7 +123,7 @@ public class PlayerFinalFase : MonoBehaviour {
 	{
 		// The dart takes its direction from velocidadeDardo, whose sign Flip changes, and flipX
 		// only mirrors the sprite.
-		GameObject tiro = Instantiate(dardoPrefab, mao.position, transform.rotation) as GameObject;
+		GameObject tiro = Instantiate(dardoPrefab, mao.position, transform.rotation);
 
 		if(olhandoEsquerda)
 		{

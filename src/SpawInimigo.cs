@@ -36,7 +36,7 @@ public class SpawInimigo : MonoBehaviour {
 
 	private void Spawn()
 	{
-		GameObject inimigo = Instantiate(inimigoPrefab)as GameObject;
+		GameObject inimigo = Instantiate(inimigoPrefab);
 		
 		float randomposY = Random.Range(posLim,posLim);
 		

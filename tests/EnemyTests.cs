@@ -73,7 +73,7 @@ public class EnemyTests : Play {
     [Fact]
     public void ShotPassesTriggersAndIsRemovedOnTouchingKenny() {
         Start("Game");
-        var shot = (GameObject)Object.Instantiate(Shot(), new Vector3(5, 0.5f, 0), Quaternion.identity);
+        var shot = Object.Instantiate(Shot(), new Vector3(5, 0.5f, 0), Quaternion.identity);
         shot.GetComponent<Rigidbody2D>().velocity = new Vector2(-4, 0);
         Run("50");
         Assert.Equal(1, X("TiroInimigo(Clone)"), 1);
