@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Menu prop that rides along with the player while touching it and is destroyed on hitting the
-/// ground.
+/// Opening-stage prop that rides along with the player while touching it and is destroyed on
+/// hitting the ground.
 /// </summary>
 public class Aviao : MonoBehaviour {
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Menu cart that moves toward the object named "Destino" at 1 unit per second.
+/// Opening-stage cart that moves toward the object named "Destino" at 1 unit per second.
 /// </summary>
 public class Carrinho : MonoBehaviour {
 

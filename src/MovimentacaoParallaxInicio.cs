@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Menu parallax: each layer is pushed against the camera's x movement, with nearer layers catching
-/// up faster.
+/// Opening-stage parallax: each layer is pushed against the camera's x movement, with nearer
+/// layers catching up faster.
 /// </summary>
 public class MovimentacaoParallaxInicio: MonoBehaviour {
 
