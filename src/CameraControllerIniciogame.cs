@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Opening-stage camera that follows the player on each axis separately, each only inside its own bounds.
+/// Opening-stage camera that follows the player on each axis separately, each only inside its own
+/// bounds.
 /// </summary>
 public class CameraControllerIniciogame : MonoBehaviour {
 
